@@ -39,4 +39,25 @@ public class MissionTests
 		Assert.Equal(0, start.Value.ExitCode);
 		Assert.Equal(new[] { "2", "32.5" }, start.Value.Lines[..2]);
 	}
+	
+	[Fact]
+	public void LightAtThresholdStartsOnSideOneAndGreyIsMeanOfBothMidpoints()
+	{
+		(int exitCode, string[] lines) = Run("300", "60 60 5", "40 40 10", "4 5 4 5 5");
+		Assert.Equal(0, exitCode);
+		Assert.Equal(new[] { "1", "28.75" }, lines[..2]);
+	}
+	
+	// Wherever the third red is, the run shows what the start's run shows: the gripper closes on
+	// three red cells, at the drop route after each, and once in the final delivery.
+	[Theory]
+	[InlineData("5")]
+	[InlineData("5 6 5 5")]
+	[InlineData("4 4 4 5 5 5")]
+	public void SurveyStopsAtThirdRedAndFinalDeliveryEnds(string colours)
+	{
+		(int exitCode, string[] lines) = Run("250", "60 60 5", "60 60 5", colours);
+		Assert.Equal(0, exitCode);
+		Assert.Equal(start.Value.Lines, lines);
+	}
 }
