@@ -134,6 +134,7 @@ namespace SmallBasicEV3Extension
 	public static class Sensor
 	{
 		private static readonly Primitive[] mode = new Primitive[5];
+		private static readonly string[][] readings = new string[5][];
 		private static readonly int[] taken = new int[5];
 		
 		public static void SetMode(Primitive port, Primitive mode)
@@ -144,27 +145,32 @@ namespace SmallBasicEV3Extension
 		
 		public static Primitive ReadPercent(Primitive port)
 		{
-			Motor.Tick();
 			return Next((int)port.Number);
 		}
 		
 		public static Primitive ReadRawValue(Primitive port, Primitive index)
 		{
-			Motor.Tick();
 			return Next((int)port.Number);
 		}
 		
+		/// <summary>
+		/// The port's next reading; its setting is read on the port's first read.
+		/// </summary>
 		private static Primitive Next(int port)
 		{
-			string name = "EV3_SENSOR" + port;
-			string value = System.Environment.GetEnvironmentVariable(name);
-			if (string.IsNullOrWhiteSpace(value))
+			Motor.Tick();
+			if (readings[port] == null)
 			{
-				System.Console.Error.WriteLine(name + " is not set: it holds the readings of sensor port " + port + ".");
-				System.Environment.Exit(1);
+				string name = "EV3_SENSOR" + port;
+				string value = System.Environment.GetEnvironmentVariable(name);
+				if (string.IsNullOrWhiteSpace(value))
+				{
+					System.Console.Error.WriteLine(name + " is not set: it holds the readings of sensor port " + port + ".");
+					System.Environment.Exit(1);
+				}
+				readings[port] = value.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
 			}
-			string[] readings = value.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
-			return readings[taken[port]++ % readings.Length];
+			return readings[port][taken[port]++ % readings[port].Length];
 		}
 	}
 	
