@@ -556,7 +556,7 @@ internal sealed class _SmallBasicProgram
 		}
 		// Waits for a button press before continuing. Flushing first means an earlier press cannot
 		// skip the pause.
-		freeezeeeeeeeeeeeeee();
+		freeze();
 		SmallBasicEV3Extension.Motor.Move("BC", -40, 87, "true");
 		// The turn needed to leave the last cell depends on where the loop stopped, which is
 		// always cell 3 to 6.
@@ -583,7 +583,7 @@ internal sealed class _SmallBasicProgram
 			left();
 		}
 		Microsoft.SmallBasic.Library.Program.Delay(2000);
-		freeezeeeeeeeeeeeeee();
+		freeze();
 		if ((a == 3))
 		{
 			num = 5;
@@ -647,7 +647,7 @@ internal sealed class _SmallBasicProgram
 		Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
 	}
 	
-	internal static void freeezeeeeeeeeeeeeee()
+	internal static void freeze()
 	{
 		SmallBasicEV3Extension.Buttons.Flush();
 		SmallBasicEV3Extension.Buttons.Wait();
