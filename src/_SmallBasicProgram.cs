@@ -673,10 +673,9 @@ internal sealed class _SmallBasicProgram
 	internal static void right()
 	{
 		SmallBasicEV3Extension.Motor.Move("BC", 20, 97, "true");
-		// This mirrors left(), but it watches sensor 2 with a fixed threshold of 11 instead of
-		// black.
+		// This mirrors left(), but it watches sensor 2.
 		SmallBasicEV3Extension.Motor.MoveSync("BC", 30, -30, 130, "false");
-		while ((SmallBasicEV3Extension.Sensor.ReadPercent(2) > 11))
+		while ((SmallBasicEV3Extension.Sensor.ReadPercent(2) > black))
 		{
 			SmallBasicEV3Extension.Motor.StartSync("BC", 30, -30);
 		}
